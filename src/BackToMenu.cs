@@ -1,0 +1,12 @@
+using UnityEngine;
+
+
+[System.Serializable]
+public class BackToMenu : MonoBehaviour {
+	public void OnMouseDown () {
+	
+	// The scene name has to match a scene in the build settings.
+	Application.LoadLevel("MainMenu");
+	
+	}
+}
