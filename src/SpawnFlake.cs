@@ -34,7 +34,7 @@ number = Random.Range(1,5);
 
 }
 	
-	public void Main () {
+	public void Start () {
 	// The first spawn comes after "when" seconds, then one every "every" seconds.
 	InvokeRepeating("Spawners",when,every);
 }
