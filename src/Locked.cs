@@ -9,7 +9,7 @@ public Sprite spriteImage;
 	public void Start () {
 	// This shows the open sprite once saved progress reaches this level's number.
 	if (Globals.levelsunlocked >= number) {
-	(GetComponent(typeof(SpriteRenderer))as SpriteRenderer).sprite = spriteImage;
+	GetComponent<SpriteRenderer>().sprite = spriteImage;
 	}
 	}
 }

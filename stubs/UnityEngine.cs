@@ -92,10 +92,6 @@ namespace UnityEngine {
 			return gameObject.GetComponent<T>();
 		}
 
-		public Component GetComponent (Type type) {
-			return gameObject.components.FirstOrDefault(type.IsInstanceOfType);
-		}
-
 		internal Component Copy () {
 			return (Component)MemberwiseClone();
 		}
