@@ -16,19 +16,19 @@ number = Random.Range(1,5);
 
 	if (number == 1) {
 	// Each spawn loads the prefab from Resources/Sprites by path.
-	GameObject projectile = (GameObject) Instantiate((GameObject)Resources.Load("Sprites/snowflake", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+	Instantiate(Resources.Load("Sprites/snowflake", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 	}
 		
 	if (number == 2) {
-	GameObject projectile = (GameObject) Instantiate((GameObject)Resources.Load("Sprites/snowflakeR", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+	Instantiate(Resources.Load("Sprites/snowflakeR", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 	}
 	
 	if (number == 3) {
-	GameObject projectile = (GameObject) Instantiate((GameObject)Resources.Load("Sprites/snowflakeRS", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+	Instantiate(Resources.Load("Sprites/snowflakeRS", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 	}
 	
 	if (number == 4) {
-	GameObject projectile = (GameObject) Instantiate((GameObject)Resources.Load("Sprites/snowflakeSL", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
+	Instantiate(Resources.Load("Sprites/snowflakeSL", typeof(GameObject)), gameObject.transform.position, Quaternion.identity);
 	}
 	
 
