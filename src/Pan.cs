@@ -18,9 +18,7 @@ public class Pan : MonoBehaviour {
 	/// at speed 4.
 	/// </summary>
 	public IEnumerator MoveObject (Transform thisTransform, Vector3 startPos, Vector3 endPos, float time){
-		float ab = 1f;
 		float i = 0;
-		float rate = Globals.panspeed/time/2f;
 		while (i < 1.0f) {
 			i += Time.deltaTime * Globals.panspeed/time/2;
 			thisTransform.position = Vector3.Lerp(startPos, endPos, i);
@@ -32,7 +30,7 @@ public class Pan : MonoBehaviour {
 		
 		Globals.panover = 1;
 		
-		Globals.panspeed = (int)ab;
+		Globals.panspeed = 1;
 		
 		}
     }
