@@ -3,10 +3,10 @@ using UnityEngine;
 [System.Serializable]
 public class KillFlakes : MonoBehaviour {
 	
-	public void OnTriggerEnter2D (Collider2D thingy) {
+	public void OnTriggerEnter2D (Collider2D other) {
 	
 	// A flake disappears when it touches anything tagged "Brick".
-	if (thingy.tag == "Brick") {
+	if (other.tag == "Brick") {
 	Destroy(gameObject);
 	}
 		
