@@ -46,7 +46,7 @@ public class LevelManager : MonoBehaviour {
 		Globals.panspeed = 1;
 		Globals.panover = 0;
 		Globals.LevelCompleted = 0;
-		StartCoroutine(FreeScores());
+		StartCoroutine(OpenLevel());
 		
 		
 
@@ -55,7 +55,7 @@ public class LevelManager : MonoBehaviour {
 	/// <summary>
 	/// Taps on the speed-up control are ignored for the first 0.3 s, while levelopen is still 0.
 	/// </summary>
-	public IEnumerator FreeScores() {
+	public IEnumerator OpenLevel() {
 		yield return new WaitForSeconds(0.3f);
 		
 		Globals.levelopen = 1;
